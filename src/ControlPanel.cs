@@ -203,7 +203,7 @@ public class ControlPanel : MonoBehaviour
 		// the correct one.
 		for (int i = 0; i < 4; i++)
 		{
-			int randomIndex = CommonFunction.RandomInt(0, buttonList.Count - 1);
+			int randomIndex = CommonFunction.RandomInt(0, buttonList.Count);
 			buttonList[randomIndex].gameObject.SetActive(true);
 			if (i == 0)
 			{

@@ -5,7 +5,7 @@ public class GameConfig
     /// <summary>
     /// Single shared instance; the private constructor blocks others.
     /// </summary>
-    public static GameConfig Instance = new GameConfig();
+    public static GameConfig singleton = new GameConfig();
 
     public Dictionary<enLanguage, Dictionary<enGameString, string>> allLanguageStrings = new Dictionary<enLanguage, Dictionary<enGameString, string>>();
 
@@ -20,8 +20,8 @@ public class GameConfig
     /// </summary>
     private GameConfig()
     {
-        allLanguageStrings.Add(enLanguage.SMP, smp);
-        allLanguageStrings.Add(enLanguage.TW, tw);
+        allLanguageStrings.Add(enLanguage.CH, smp);
+        allLanguageStrings.Add(enLanguage.CH_FT, tw);
         allLanguageStrings.Add(enLanguage.EN, eng);
 
         #region simple

@@ -10,7 +10,7 @@ public class QuitPanel : MonoBehaviour
 	void Awake()
 	{
 		// The dictionary indexer throws if the language or the QuitText key is missing.
-		quitLabel.text = GameConfig.singleton.GameConfigDic[GameConfig.singleton.language][enGameString.QuitText];
+		quitLabel.text = GameConfig.singleton.allLanguageStrings[GameConfig.singleton.curLanguage][enGameString.QuitText];
 	}
 	void Start()
 	{

@@ -23,8 +23,8 @@ public class UmengControl
 
 	public  UmengControl(string packageName, string appkey, string channelSecretKey, string chanelID, string onlineConfigKey)
 	{
-		this.onlineConfigKey = chanelID;
-		this.chanelID = onlineConfigKey;
+		this.onlineConfigKey = onlineConfigKey;
+		this.chanelID = chanelID;
 		AdControl.singleton.CheckPackageName(packageName);
 		Umeng.Analytics.StartWithAppKeyAndChannelId(appkey, chanelID);
 	}
