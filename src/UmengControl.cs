@@ -74,9 +74,10 @@ public class UmengControl
         }
 		if (InitOnlineConfig())
 		{
-			// The chosen provider must have registered data, or this returns false.
+			// The chosen provider must have registered data, or none is kept and this returns false.
 			if (!AdDataDic.ContainsKey(curAdType))
             {
+                curAdType = enADType.NULL;
                 return false;
             }
             // Every registered provider is passed to the Java side, not only the chosen one.

@@ -132,11 +132,11 @@ namespace UnityEngine
 			}
 		}
 
-		public void SendMessage(string methodName)
+		public void SendMessage(string methodName, params object[] value)
 		{
 			foreach (Component c in components.ToArray())
 			{
-				Send(c, methodName);
+				Send(c, methodName, value);
 			}
 		}
 
@@ -150,13 +150,13 @@ namespace UnityEngine
 			Send(c, "OnEnable");
 		}
 
-		/// <summary>Calls the script's own method of that name, private or public, if it has one.</summary>
-		internal static void Send(Component c, string methodName)
+		/// <summary>Calls the script's own method of that name and those parameters, private or public, if it has one.</summary>
+		internal static void Send(Component c, string methodName, params object[] value)
 		{
-			MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.GetTypeArray(value), null);
 			if (m != null)
 			{
-				m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, null, null);
+				m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, value, null);
 			}
 		}
 	}

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using CommonDll;
 using UnityEngine;
@@ -38,8 +39,8 @@ public class ServiceTests
 		Scene.Build();
 		PlayerLoop.Step(Behind.frame);
 		GameObject manager = Object.FindObjectsOfType<UmengManager>().Single().gameObject;
-		manager.SendMessage("OnApplicationPause");
-		manager.SendMessage("OnApplicationPause");
+		manager.SendMessage("OnApplicationPause", true);
+		manager.SendMessage("OnApplicationPause", false);
 		Application.Quit();
 		Assert.Equal(new[] { "onResume(, )", "onPause()", "onResume(, )", "onKillProcess()" }, Umeng.Analytics.Record);
 	}
@@ -60,9 +61,11 @@ public class ServiceTests
 	[InlineData("NULL")]
 	[InlineData("GDT")]
 	[InlineData(null)]
-	public void AdConfig_NullUnknownOrMissingParameterGivesNoAdsAndNoCall(string provider)
+	[InlineData("SSP")]
+	public void AdConfig_NullUnknownMissingOrUnregisteredProviderGivesNoAdsAndNoCall(string provider)
 	{
 		UmengControl umeng = Behind.Umeng(provider);
+		umeng.AdDataDic.Remove(enADType.SSP);
 		Assert.False(umeng.InitAd());
 		AdControl.singleton.ShowSpot();
 		Assert.Equal(enADType.NULL, umeng.curAdType);
@@ -70,11 +73,16 @@ public class ServiceTests
 	}
 
 	[Fact]
-	public void AdConfig_ThePackageNameCheckStaysInForceHere()
+	public void AdConfig_ThePackageNameCheckStaysInForceHereAfterTheConstructorStoresKeyAndChannel()
 	{
-		Thread check = new Thread(() => AdControl.singleton.CheckPackageName("any.package")) { IsBackground = true };
+		Behind.Umeng("SSP");
+		UmengControl umeng = (UmengControl)RuntimeHelpers.GetUninitializedObject(typeof(UmengControl));
+		object[] awake = { "any.package", "app key", string.Empty, enChannel.Cannel360.ToString(), "16" };
+		Thread check = new Thread(() => typeof(UmengControl).GetConstructors()[0].Invoke(umeng, awake)) { IsBackground = true };
 		check.Start();
 		Assert.False(check.Join(300));
+		umeng.AddAdData(enADType.SSP, "ssp id", "ssp key");
+		Assert.True(umeng.InitAd());
 	}
 
 	[Fact]
