@@ -10,7 +10,7 @@ public class UmengManager : MonoBehaviour
 		// Survives scene loads so later pauses and the quit still get reported.
 		DontDestroyOnLoad(transform.gameObject);
 
-		Umeng.Analytics.onResume(Umeng.Analytics.ye, Umeng.Analytics.ࠎ);
+		Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
 	}
 	
 	/// <summary>
@@ -27,7 +27,7 @@ public class UmengManager : MonoBehaviour
 		
 		else
 			//从后台回到前台时，需要调用此接口，SDK才能知道重新计算此次的使用时长。
-			Umeng.Analytics.onResume(Umeng.Analytics.ye, Umeng.Analytics.ࠎ);
+			Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
 	}
 	/// <summary>
 	/// 被动退出，收集信息。

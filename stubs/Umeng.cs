@@ -11,8 +11,8 @@ namespace Umeng
 		public static readonly List<string> Record = new List<string>();
 		public static readonly Dictionary<string, string> OnlineConfig = new Dictionary<string, string>();
 		/// <summary>The app key and channel of the session, handed to onResume.</summary>
-		public static string ye = string.Empty;
-		public static string ࠎ = string.Empty;
+		public static string AppKey = string.Empty;
+		public static string ChannelId = string.Empty;
 
 		internal static void Log(string method, params object[] values)
 		{
@@ -21,8 +21,8 @@ namespace Umeng
 
 		public static void StartWithAppKeyAndChannelId(string appKey, string channelId)
 		{
-			ye = appKey;
-			ࠎ = channelId;
+			AppKey = appKey;
+			ChannelId = channelId;
 			Log("StartWithAppKeyAndChannelId", appKey, channelId);
 		}
 
