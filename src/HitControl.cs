@@ -13,11 +13,11 @@ public class HitControl : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 	
-		if(this.transform.localPosition.y<speed){
+		if(this.transform.localPosition.y<fadeDis){
             // Rises along y at speed units per second and resets x and z to 0 each frame.
             this.transform.localPosition = new Vector3(0f, this.transform.localPosition.y + Time.deltaTime * speed, 0f);
 		}else{
-            // The label removes itself once local y reaches speed.
+            // The label removes itself once local y reaches fadeDis.
             Destroy(this.gameObject);
 		}
 	}
