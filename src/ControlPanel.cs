@@ -185,12 +185,12 @@ public class ControlPanel : MonoBehaviour
 
 	public void ShanErGuang1()
 	{
-		GameObject o = NGUITools.AddChild(erguang1HitPosition.gameObject, preHitLabel as GameObject);
+		NGUITools.AddChild(erguang1HitPosition.gameObject, preHitLabel as GameObject);
 		scoreLabel.text = score.ToString();
 	}
 	public void ShanErGuang2()
 	{
-		GameObject o = NGUITools.AddChild(erguang2HitPosition.gameObject, preHitLabel as GameObject);
+		NGUITools.AddChild(erguang2HitPosition.gameObject, preHitLabel as GameObject);
 		scoreLabel.text = score.ToString();
 	}
 
