@@ -18,8 +18,8 @@ namespace CommonDll
         {
             // A fresh generator per call is seeded from a new GUID hash, so two calls in the same
             // tick do not repeat values as time-seeded instances can; upNum is exclusive.
-            Random nZRandom = new Random(Guid.NewGuid().GetHashCode());
-            return nZRandom.Next(loNum, upNum);
+            Random random = new Random(Guid.NewGuid().GetHashCode());
+            return random.Next(loNum, upNum);
         }
         /// <summary>
         /// 随机概率
@@ -105,7 +105,7 @@ namespace CommonDll
         {
             // The key uses UTF-16 bytes while the text uses the platform default encoding, so both
             // directions must run on the same default encoding.
-            byte[] strArray = System.Text.Encoding.Unicode.GetBytes(str2Xor.ToString());
+            byte[] strArray = System.Text.Encoding.Unicode.GetBytes(str2Xor);
             byte[] strBytes = System.Text.Encoding.Default.GetBytes(strIn);
             for (int n = 0, i = 0; n < strBytes.Length; n++, i++)
             {
